@@ -84,7 +84,7 @@ public class VortexScript : MonoBehaviour
         // Checked each frame even when the vortex is inactive.
         if(GameObject.Find("Fade").GetComponent<Fade>().changeScene == true)
         {
-            SceneManager.LoadScene("Game");
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Game");
         }
     }
 
