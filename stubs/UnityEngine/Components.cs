@@ -25,8 +25,7 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
 
         /// <summary>The first enabled camera on an object tagged MainCamera.</summary>
-        public static Camera main => Host.Objects.Where(o => o.activeInHierarchy && o.tag == "MainCamera")
-            .Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c is not null && c.enabled);
+        public static Camera main => Host.All<Camera>().FirstOrDefault(c => c.enabled && c.tag == "MainCamera");
     }
 
     public class Animator : Behaviour

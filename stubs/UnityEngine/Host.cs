@@ -40,7 +40,7 @@ namespace UnityEngine
         {
             if (!Running) return;
             Time.deltaTime = deltaTime;
-            var scripts = Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            var scripts = All<MonoBehaviour>();
             foreach (var script in scripts.Where(s => !s.started && Live(s)))
             {
                 script.started = true;
@@ -54,6 +54,9 @@ namespace UnityEngine
                 Load(next);
             }
         }
+
+        /// <summary>Every component of that type on an active object, for the host to find contacts.</summary>
+        public static List<T> All<T>() => Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
 
         static bool Live(MonoBehaviour script) => script.enabled && !script.destroyed && script.gameObject.activeInHierarchy;
 
