@@ -1,41 +1,24 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class PickupTests
+public class PickupTests : Play
 {
     [Fact]
-    public void CoinAddsToScoreAndTotalAndIsGone()
+    public void CoinAndLostSoulAddToTheirCountsAndAreGone()
     {
-        Host.Play("Test");
-        var knight = new GameObject("Player") { tag = "Player" };
-        var player = knight.AddComponent<Player>();
-        knight.AddComponent<Animator>();
-        knight.AddComponent<SpriteRenderer>();
-        knight.AddComponent<Rigidbody2D>();
-        var body = knight.AddComponent<Collider2D>();
-        var hud = new GameObject("Canvas");
-        player.scoreText = hud.AddComponent<Text>();
-        player.HealthText = hud.AddComponent<Text>();
-        player.YeeText = hud.AddComponent<Text>();
-        player.level1 = hud.AddComponent<TextMesh>();
-        player.level2 = player.level1;
-        player.level3 = player.level1;
-        var coin = new GameObject("Coin");
-        coin.AddComponent<Coins>();
-        var coinTrigger = coin.AddComponent<CircleCollider2D>();
-        coinTrigger.isTrigger = true;
+        Load("Game");
+        var coin = GameObject.Find("Coin");
+        var soul = GameObject.Find("Lost Soul");
+
+        Touch("Enter", coin);
+        Touch("Enter", soul);
         Host.Frame();
 
-        Host.Trigger("Enter", body, coinTrigger);
-        Host.Frame();
-
-        Assert.Equal(1, player.score);
+        Assert.Equal(6, player.score);
         Assert.Equal(1, player.totalScore);
-        Assert.Equal("Coins = 1", player.scoreText.text);
+        Assert.Equal(1, player.totalLostSouls);
+        Assert.Equal("Coins = 6", player.scoreText.text);
         Assert.True(coin == null);
-        Assert.Null(GameObject.Find("Coin"));
+        Assert.True(soul == null);
     }
 }
