@@ -73,7 +73,10 @@ while (knight.transform.position.x < door.transform.position.x)
     Host.Frame();
     Contacts();
     if (player.scoreText.text != shown)
-        Console.WriteLine($"  at x {knight.transform.position.x:0.00}: {shown = player.scoreText.text}, total coins {player.totalScore}, lost souls {player.totalLostSouls}");
+    {
+        shown = player.scoreText.text;
+        Console.WriteLine($"  at x {knight.transform.position.x:0.00}: {shown}, total coins {player.totalScore}, lost souls {player.totalLostSouls}");
+    }
     if (!gate && player.block1 == null)
     {
         gate = true;
