@@ -14,6 +14,7 @@ public class Golem : MonoBehaviour
     public bool playerin;
     private GameObject Golemdude;
     private float timer;
+    private bool hidden;
 
 
 
@@ -98,18 +99,19 @@ public class Golem : MonoBehaviour
 
             timer += Time.deltaTime;
 
-            if (timer > 1f)
+            // Hiding turns off the sprite, not the object, so this Update keeps running; the 3
+            // coins are given once, when it hides.
+            if (timer > 1f && !hidden)
             {
-                // This runs every frame while timer is over 1, so score goes up by 3 each of those
-                // frames, not once.
                 GameObject.Find("Player").GetComponent<Player>().score += 3;
-                Golemdude.SetActive(false);
+                Golemdude.GetComponent<SpriteRenderer>().enabled = false;
+                hidden = true;
 
             }
 
             if(timer > 2f)
             {
-                Golemdude.SetActive(true);
+                Golemdude.GetComponent<SpriteRenderer>().enabled = true;
             }
 
             if(timer > 3f)
@@ -124,8 +126,7 @@ public class Golem : MonoBehaviour
         // Contains matches any tag with "Player" in it.
         if (collision.tag.Contains("Player") == true)
         {
-            // Uses the first object tagged "Punch", which may not belong to this golem.
-            if (GameObject.FindGameObjectWithTag("Punch").GetComponent<GolemAttack>().isAttacking == false)
+            if (GetComponentInChildren<GolemAttack>().isAttacking == false)
             {
                 playerin = true;
                 attack = true;

@@ -22,8 +22,7 @@ public class GolemAttack : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Reads the object named "BarSprite", which may be another golem's bar when several exist.
-        if (GameObject.Find("BarSprite").GetComponent<bar>().dead == true)
+        if (ThisGolem.GetComponent<Golem>().HealthSlider.GetComponent<bar>().dead == true)
         {
             AttackDistance = 0;
 
@@ -47,11 +46,8 @@ public class GolemAttack : MonoBehaviour
                     timer += Time.deltaTime;
                 }
 
-                // After 1.5 seconds timer gains two deltas per frame, so the cycle ends sooner
-                // than 3 real seconds.
                 if (timer > 1.5)
                 {
-                    timer += Time.deltaTime;
                     AttackDistance = 1f;
                     if (timer > 3)
                     {

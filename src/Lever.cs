@@ -6,6 +6,7 @@ using UnityEngine;
 public class Lever : MonoBehaviour
 {
     public GameObject wall;
+    bool playerin;
     // Start is called before the first frame update
     void Start()
     {
@@ -15,20 +16,26 @@ public class Lever : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        
+        if(playerin && Input.GetKeyDown(KeyCode.E))
+        {
+            transform.localScale = new Vector3(-transform.localScale.x, transform.localScale.y, transform.localScale.z);
+            Destroy(wall);
+        }
     }
 
     void OnTriggerStay2D(Collider2D other)
     {
         if(other.tag.Equals("Player"))
         {
-            // GetKeyDown is polled inside a physics callback, so a key press can be missed if no
-            // physics step runs that frame.
-            if(Input.GetKeyDown(KeyCode.E))
-            {
-                transform.localScale = new Vector3(-transform.localScale.x, transform.localScale.y, transform.localScale.z);
-                Destroy(wall);
-            }
+            playerin = true;
+        }
+    }
+
+    void OnTriggerExit2D(Collider2D other)
+    {
+        if(other.tag.Equals("Player"))
+        {
+            playerin = false;
         }
     }
 }

@@ -68,11 +68,10 @@ public class Player : MonoBehaviour
         //updates GUI values
         HealthText.text = "Health = " + Health;
         scoreText.text = "Coins = " + score;
-        // These labels show spendable coins, but the blocks open on totalScore plus five per lost
-        // soul, so shop spending does not relock them.
-        level1.text = score + "/16 Coins";
-        level2.text = score + "/38 Coins";
-        level3.text = score + "/52 Coins";
+        // The labels show what the blocks below open on: totalScore plus five per lost soul.
+        level1.text = (totalScore + (totalLostSouls * 5)) + "/16 Coins";
+        level2.text = (totalScore + (totalLostSouls * 5)) + "/38 Coins";
+        level3.text = (totalScore + (totalLostSouls * 5)) + "/52 Coins";
 
         // numDeathGhost is never lowered here, so only one ghost spawns however long the run
         // lasts.
@@ -156,11 +155,11 @@ public class Player : MonoBehaviour
                     speed = speed + 0.2f;
                 }
 
-                if (Input.GetAxis("Horizontal") != 0)
+                if (Input.GetAxis("Horizontal") != 0 && speed > 5)
                 {
                     speed = 5;
                 }
-                else
+                else if (Input.GetAxis("Horizontal") == 0)
                 {
                     speed = 0;
                 }

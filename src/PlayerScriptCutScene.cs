@@ -51,12 +51,12 @@ public class PlayerScriptCutScene : MonoBehaviour
             speed += .2f;
         }
 
-        // This overrides the ramp above, so speed is always exactly 5 or 0.
-        if (Input.GetAxis("Horizontal") != 0)
+        // The ramp above stops at 5.
+        if (Input.GetAxis("Horizontal") != 0 && speed > 5)
         {
             speed = 5;
         }
-        else
+        else if (Input.GetAxis("Horizontal") == 0)
         {
             speed = 0;
         }

@@ -97,7 +97,7 @@ public class CutSceneTests : Play
         var anim = knight.GetComponent<Animator>();
         Input.SetAxis("Horizontal", -1f);
         Frames(3, 0.1f);
-        Assert.Equal(-1f, knight.transform.position.x, 4);
+        Assert.Equal(-0.06f, knight.transform.position.x, 4);
         Assert.True(knight.GetComponent<SpriteRenderer>().flipX);
         Input.SetAxis("Horizontal", 0f);
 

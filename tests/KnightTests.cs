@@ -9,7 +9,7 @@ public class KnightTests : Play
         Load("Game");
         Input.SetAxis("Horizontal", -1f);
         Frames(3, 0.1f);
-        Assert.Equal(-1f, knight.transform.position.x, 4);
+        Assert.Equal(-0.06f, knight.transform.position.x, 4);
         Assert.True(knight.GetComponent<SpriteRenderer>().flipX);
         Assert.Equal(knight.transform.position.x, GameObject.Find("Main Camera").transform.position.x);
         Input.SetAxis("Horizontal", 0f);
@@ -33,12 +33,13 @@ public class KnightTests : Play
         Assert.Equal(4.5f, GameObject.Find("Main Camera").transform.position.y, 4);
 
         player.score = 7;
+        (player.totalScore, player.totalLostSouls) = (4, 1);
         player.timer = 2.5f;
         Host.Frame();
         Assert.Equal("Health = 3", player.HealthText.text);
         Assert.Equal("Coins = 7", player.scoreText.text);
         Assert.Equal("2 = Yee Time", player.YeeText.text);
-        Assert.Equal(("7/16 Coins", "7/38 Coins", "7/52 Coins"), (player.level1.text, player.level2.text, player.level3.text));
+        Assert.Equal(("9/16 Coins", "9/38 Coins", "9/52 Coins"), (player.level1.text, player.level2.text, player.level3.text));
     }
 
     [Fact]

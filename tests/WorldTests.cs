@@ -22,8 +22,14 @@ public class WorldTests : Play
         lever.wall = Scenes.Make("Wall");
         Input.Press(KeyCode.E);
         Touch("Stay", lever.gameObject);
+        Touch("Stay", lever.gameObject);
+        Host.Frame();
         Assert.Equal(-1f, lever.transform.localScale.x);
         Assert.True(lever.wall == null);
+        Input.Release(KeyCode.E);
+        Touch("Exit", lever.gameObject);
+        Key(KeyCode.E);
+        Assert.Equal(-1f, lever.transform.localScale.x);
     }
 
     [Fact]
@@ -121,12 +127,19 @@ public class WorldTests : Play
     public void GolemWalksAttacksAndDiesAfterFourHits()
     {
         Load("Game");
-        var body = Zone<Golem>("Golem", x: 3f);
-        body.anim = body.gameObject.AddComponent<Animator>();
-        var bar = Scenes.Make("BarSprite", parent: body.gameObject).AddComponent<bar>();
-        (bar.ThisGolem, body.HealthSlider) = (body.gameObject, bar.gameObject);
-        var punch = Scenes.Make("Punch", "Punch", 3f, parent: body.gameObject).AddComponent<GolemAttack>();
-        punch.ThisGolem = body.gameObject;
+        (Golem, bar, GolemAttack) Golem(float x)
+        {
+            var body = Zone<Golem>("Golem", x: x);
+            body.anim = body.gameObject.AddComponent<Animator>();
+            body.gameObject.AddComponent<SpriteRenderer>();
+            var bar = Scenes.Make("BarSprite", parent: body.gameObject).AddComponent<bar>();
+            (bar.ThisGolem, body.HealthSlider) = (body.gameObject, bar.gameObject);
+            var punch = Scenes.Make("Punch", "Punch", x, parent: body.gameObject).AddComponent<GolemAttack>();
+            punch.ThisGolem = body.gameObject;
+            return (body, bar, punch);
+        }
+        var (body, bar, punch) = Golem(3f);
+        var (other, _, otherPunch) = Golem(8f);
         Host.Frame();
         Assert.Equal(2.98f, body.transform.position.x, 4);
         Assert.Equal(-1f, body.transform.localScale.x);
@@ -146,8 +159,12 @@ public class WorldTests : Play
         Assert.True(bar.dead);
         Assert.True(body.anim.GetBool("dead"));
         Assert.Equal(0f, punch.transform.localScale.x);
+        Assert.Equal(1f, otherPunch.transform.localScale.x);
+        Touch("Stay", other.gameObject);
+        Host.Frame();
+        Assert.True(otherPunch.isAttacking);
         Frames(2, 0.6f);
-        Assert.False(body.gameObject.activeSelf);
+        Assert.False(body.GetComponent<SpriteRenderer>().enabled);
         Assert.Equal(3, player.score);
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for Unity: the base classes of scene objects and scripts, with Unity's null rule.
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -56,6 +57,10 @@ namespace UnityEngine
         public override string name { get => gameObject.name; set => gameObject.name = value; }
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
+
+        /// <summary>This object's component, else the first one found among its active children, depth first.</summary>
+        public T GetComponentInChildren<T>() where T : class =>
+            GetComponent<T>() ?? transform.children.Where(child => child.gameObject.activeInHierarchy).Select(child => child.GetComponentInChildren<T>()).FirstOrDefault(found => found != null);
 
         internal Component CopyTo(GameObject owner)
         {
