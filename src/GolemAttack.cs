@@ -16,7 +16,7 @@ public class GolemAttack : MonoBehaviour
     void Start()
     {
         AttackDistance = transform.position.x + 2f;    
-        this.Player = GameObject.FindGameObjectWithTag("Player").gameObject;
+        this.Player = GameObject.FindGameObjectWithTag("Player");
     }
 
     // Update is called once per frame

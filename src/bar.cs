@@ -16,7 +16,7 @@ public class bar : MonoBehaviour
     void Start()
     {
         this.Healthbar = transform;
-        this.Player = GameObject.FindGameObjectWithTag("Player").gameObject;
+        this.Player = GameObject.FindGameObjectWithTag("Player");
     }
 
     // Update is called once per frame
