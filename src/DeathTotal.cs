@@ -6,8 +6,8 @@ using UnityEngine.UI;
 /// </summary>
 public class DeathTotal : MonoBehaviour
 {
-    public UnityEngine.UI.Text ScoreTotal;
-    public UnityEngine.UI.Text SoulTotal;
+    public Text ScoreTotal;
+    public Text SoulTotal;
 
     // Start is called before the first frame update
     void Start()

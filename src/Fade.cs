@@ -25,13 +25,13 @@ public class Fade : MonoBehaviour
     {
         if (FadeIn)
         {
-            Color tmp = GameObject.Find("Fade").GetComponent<UnityEngine.UI.Image>().color;
+            Color tmp = GameObject.Find("Fade").GetComponent<Image>().color;
 
             // Alpha rises by 0.01 per frame, so a full fade takes about 100 frames and depends on
             // frame rate.
             tmp.a += .01f;
 
-            GameObject.Find("Fade").GetComponent<UnityEngine.UI.Image>().color = tmp;
+            GameObject.Find("Fade").GetComponent<Image>().color = tmp;
 
             if(tmp.a >= 1)
             {
@@ -40,7 +40,7 @@ public class Fade : MonoBehaviour
 
                 FadeIn = false;
 
-                GameObject.Find("Fade").GetComponent<UnityEngine.UI.Image>().color = tmp;
+                GameObject.Find("Fade").GetComponent<Image>().color = tmp;
             }
         }
     }

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class StoryText : MonoBehaviour
 {
-    public UnityEngine.UI.Text Story;
+    public Text Story;
     int placeinstory = 0;
 
     public bool VortexActice = false;
