@@ -218,7 +218,7 @@ public class Player : MonoBehaviour
         if (collision.tag == "Lava")//player takes damage and player gets "bounced"
         {
             Health--;
-            velocity.y = velocity.y + 15;
+            velocity.y = velocity.y + Jump;
             transform.position = new Vector3(transform.position.x + velocity.x * Time.deltaTime, transform.position.y + velocity.y * Time.deltaTime, transform.position.z);
         }
     } 
